@@ -1,0 +1,92 @@
+using ATL;
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+
+class CECGPrintDocument : PrintDocument
+{
+    // members
+    public bool m_showProgress;
+    protected unsafe CECGPrint* NativePrinter; // the printer instance
+    protected bool m_first; // (debug issue) track the first time a page is printed (need to tell the print to restart for this first run due to a problem in the margin check order)
+    protected bool m_init; // initialization sentinal (first time printing)
+    protected int m_left, m_right; // margins
+    protected int m_top, m_bottom;
+
+    // initialization
+    public unsafe void ECGPrinter(CECGPrint *pPrn)
+    {
+        NativePrinter = pPrn; // store the printer descriptor
+        m_first = false;
+        m_init = false;
+        m_showProgress = true;
+    }
+
+    // printDocument OnPrintPage override
+    protected override unsafe void OnPrintPage(PrintPageEventArgs e)
+    {
+        // first time initialization (special case)
+        if (m_init)
+        {
+            // set the margins by calling the printer HDC directly
+            // once you access printer via Graphics handle you must first release the Graphics hdc
+            Int64 hdc; IntPtr t;
+            // get this printers hard margins (relative to the printers device caps)
+            t = e.Graphics.GetHdc();
+            hdc = t.ToInt64();
+            GetHardMargins((HDC__*)hdc);
+            e.Graphics.ReleaseHdc(new IntPtr(hdc));
+            // set this to avoid actual page printing
+            e.Cancel = true;
+            e.HasMorePages = false;
+            return;
+        }
+        else
+            e.HasMorePages = Module1.rv(NativePrinter, e, true) == 1 ? true : false;
+    }
+
+    // printDocument OnBeginPrint
+    protected override unsafe void OnBeginPrint(PrintEventArgs e)
+    {
+        // set global page orientation
+        // @NOTE: need to do at OnBeginPrint because this setting does not take effect immediately at constructor
+        DefaultPageSettings.Landscape = true;
+        m_first = true;
+        if (m_init)
+            DefaultPageSettings.Margins = new Margins(0, 0, 0, 0); // just for the first time
+        else
+            DefaultPageSettings.Margins = new Margins(0, m_left + m_right, 0, m_top + m_bottom);
+        Module1.rt(NativePrinter, e);
+    }
+
+    // printDocument OnEndPrint
+    protected override unsafe void OnEndPrint(PrintEventArgs e)
+    {
+        m_init = false;
+        Module1.ru(NativePrinter, e);
+    }
+
+    // convenience function to calculate and return this printers hard margins
+    protected unsafe void GetHardMargins(HDC__* hdc)
+    {
+        float TW_in, TH_in, DPI_w, DPI_h;
+
+        // retrieve the dims and then convert to in
+        float dimx = Module1.GetDeviceCaps(hdc, 112);
+        float dimy = Module1.GetDeviceCaps(hdc, 113);
+
+        TW_in = Module1.GetDeviceCaps(hdc, 8);
+        TH_in = Module1.GetDeviceCaps(hdc, 10);
+        DPI_w = (float)(Module1.GetDeviceCaps(hdc, 4) / 25.4);
+        DPI_h = (float)(Module1.GetDeviceCaps(hdc, 6) / 25.4);
+
+        DPI_w = TW_in/DPI_w;
+        DPI_h = TH_in / DPI_h;
+
+        m_left = (int)(dimx /DPI_w * 100.0);
+        m_top = (int)(dimy / DPI_w * 100.0);
+        m_bottom = (int)((double)DefaultPageSettings.Bounds.Bottom - (m_top + DPI_h * 100.0));
+        m_right = (int)((double)DefaultPageSettings.Bounds.Right - (m_left + DPI_w * 100.0));
+    }
+}
