@@ -19,7 +19,7 @@ namespace ATL
 
         static DialogResult Dialog(string title, Control body)
         {
-            Form f = new Form { Text = title, Width = 520, Height = 240, FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, MinimizeBox = false, StartPosition = FormStartPosition.CenterScreen };
+            Form f = new Form { Text = title, Width = 520, Height = 170, FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, MinimizeBox = false, StartPosition = FormStartPosition.CenterScreen };
             Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK }, cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
             FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 35, FlowDirection = FlowDirection.RightToLeft };
             bar.Controls.AddRange(new Control[] { cancel, ok });
