@@ -100,11 +100,11 @@ namespace ATL
             Recording r = null;
             Form f = new Form { Width = 900, Height = 450, StartPosition = FormStartPosition.CenterScreen };
             Panel trace = Trace(() => r);
-            Action<string, bool> open = (name, status) =>
+            Action<bool> title = status => f.Text = Path.GetFileName(fileName) + (status ? " - Confirmed" : " - Not confirmed");
+            Action<string> open = name =>
             {
                 fileName = name;
                 r = Recording.Load(name);
-                f.Text = Path.GetFileName(name) + (status ? " - Confirmed" : " - Not confirmed");
                 trace.Invalidate();
             };
             ToolStripMenuItem file = new ToolStripMenuItem("&File");
@@ -112,7 +112,10 @@ namespace ATL
             {
                 string name = Ask(new OpenFileDialog(), "Scp files (*.scp)|*.scp", fileName);
                 if (name != null)
-                    open(name, Recording.Load(name).Confirmed);
+                {
+                    open(name);
+                    title(r.Confirmed);
+                }
             }) { Enabled = !e.NoOpenMenu });
             file.DropDownItems.Add(new ToolStripMenuItem("&Export to XML...", null, (s, a) =>
             {
@@ -134,7 +137,7 @@ namespace ATL
                         return;
                     r.Confirmed = true;
                     r.Save(fileName);
-                    open(fileName, true);
+                    title(true);
                     r.WritePdf(pdf);
                     if (!e.NoViewer)
                         try { Process.Start(pdf); } catch { }
@@ -143,7 +146,8 @@ namespace ATL
                 };
                 f.Controls.Add(save);
             }
-            open(fileName, confirmed);
+            open(fileName);
+            title(confirmed);
             e.Reviews.Add(f);
             f.FormClosed += (s, a) => e.Reviews.Remove(f);
             return f;
