@@ -190,7 +190,12 @@ namespace ATL
             E(p).Reports.Add(fileName);
         }
 
-        // prints the reports through CECGPrintDocument on the print options' printer
+        // the page settings of the printer being printed to, for GetDeviceCaps
+        static PageSettings printing;
+
+        // prints the reports through CECGPrintDocument on the print options' printer: a first run
+        // measures its hard margins and cancels its page, which Mono would print all the same, so
+        // it runs as a preview; the second prints
         internal static void Print(CECGInterface* p)
         {
             if (E(p).Reports.Count == 0)
@@ -200,7 +205,12 @@ namespace ATL
             document.ECGPrinter(&print);
             if (E(p).PrinterName != "")
                 document.PrinterSettings.PrinterName = E(p).PrinterName;
+            printing = document.DefaultPageSettings;
+            document.PrintController = new PreviewPrintController();
             document.Print();
+            document.PrintController = new StandardPrintController();
+            document.Print();
+            GCHandle.FromIntPtr(print.reports).Free();
         }
 
         internal static void rt(CECGPrint* p, PrintEventArgs e)
@@ -217,12 +227,23 @@ namespace ATL
             return ++p->page < reports.Count ? 1 : 0;
         }
 
+        // the reports stay for the next run: Print releases them
         internal static void ru(CECGPrint* p, PrintEventArgs e)
         {
-            GCHandle.FromIntPtr(p->reports).Free();
         }
 
-        [DllImport("gdi32.dll")]
-        internal static extern int GetDeviceCaps(HDC__* hdc, int index);
+        // GDI's device caps, read off the printer's page settings (the hdc of Mono's printing
+        // graphics carries none): the hard margin (112, 113) and printable size in dots (8, 10)
+        // and in millimetres (4, 6), across and down the page
+        internal static int GetDeviceCaps(HDC__* hdc, int index)
+        {
+            bool across = index == 4 || index == 8 || index == 112;
+            float dpi = across ? printing.PrinterResolution.X : printing.PrinterResolution.Y;
+            float margin = across ? printing.HardMarginX : printing.HardMarginY;
+            float size = (across == printing.Landscape ? printing.PaperSize.Height : printing.PaperSize.Width) - 2 * margin;
+            if (index >= 112)
+                return (int)(margin * dpi / 100);
+            return (int)(index < 8 ? size * 0.254 : size * dpi / 100);
+        }
     }
 }

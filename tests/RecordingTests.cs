@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using ATL;
 using ECG;
@@ -33,6 +34,11 @@ public class RecordingTests : IDisposable
             Assert.Equal("Ann", r.FirstName);
             Assert.Equal(1000, r.Samples.Length);
             Assert.Equal("Ann", intf.m_firstName);
+
+            Thread.Sleep(1000);
+            Ui.Answer(f => Ui.Click(f, "Save"));
+            Ui.Run(form, "btnRunECG_Click");
+            Assert.Equal(2, Directory.GetFiles(intf.GetStatTestPath()).Length);
 
             Ui.Answer(f => Ui.Click(f, "Cancel"));
             Ui.Run(form, "btnRunECG_Click");

@@ -91,9 +91,8 @@ namespace TestApp
                 DateTime timenow = DateTime.Now;
 
                 // The hour has no leading zero and "tt" follows the current culture. For example,
-                // 9:05 PM on March 7 gives "03-07-yy_905PM". Two runs in the same minute produce
-                // the same file name.
-                string timestring = timenow.ToString("MM-dd-yy_hmmtt");
+                // 9:05:30 PM on March 7 gives "03-07-yy_90530PM".
+                string timestring = timenow.ToString("MM-dd-yy_hmmsstt");
 
                 string filenamestring = "STATECG_" + timestring;
 

@@ -19,7 +19,7 @@ class CECGPrintDocument : PrintDocument
     {
         NativePrinter = pPrn; // store the printer descriptor
         m_first = false;
-        m_init = false;
+        m_init = true;
         m_showProgress = true;
     }
 
@@ -85,8 +85,8 @@ class CECGPrintDocument : PrintDocument
         DPI_h = TH_in / DPI_h;
 
         m_left = (int)(dimx /DPI_w * 100.0);
-        m_top = (int)(dimy / DPI_w * 100.0);
-        m_bottom = (int)((double)DefaultPageSettings.Bounds.Bottom - (m_top + DPI_h * 100.0));
-        m_right = (int)((double)DefaultPageSettings.Bounds.Right - (m_left + DPI_w * 100.0));
+        m_top = (int)(dimy / DPI_h * 100.0);
+        m_bottom = (int)((double)DefaultPageSettings.Bounds.Bottom - (m_top + TH_in / DPI_h * 100.0));
+        m_right = (int)((double)DefaultPageSettings.Bounds.Right - (m_left + TW_in / DPI_w * 100.0));
     }
 }
