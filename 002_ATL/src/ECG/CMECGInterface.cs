@@ -148,7 +148,7 @@ namespace ECG
 
         public unsafe void Review(string fileName)
         {
-            Module1.Review(m_pInterface, fileName, Module1.GetConfirmedStatus(m_pInterface, fileName), 1);
+            Module1.Review(m_pInterface, fileName, GetConfirmedStatus(fileName), 1);
         }
 
         public unsafe void Review(string fileName, int confirmed, int fromForm)
