@@ -1,2 +1,0 @@
-using System.Windows.Forms;
-using ATL;
