@@ -31,19 +31,17 @@ class CECGPrintDocument : PrintDocument
         {
             // set the margins by calling the printer HDC directly
             // once you access printer via Graphics handle you must first release the Graphics hdc
-            Int64 hdc; IntPtr t;
             // get this printers hard margins (relative to the printers device caps)
-            t = e.Graphics.GetHdc();
-            hdc = t.ToInt64();
+            IntPtr hdc = e.Graphics.GetHdc();
             GetHardMargins((HDC__*)hdc);
-            e.Graphics.ReleaseHdc(new IntPtr(hdc));
+            e.Graphics.ReleaseHdc(hdc);
             // set this to avoid actual page printing
             e.Cancel = true;
             e.HasMorePages = false;
             return;
         }
         else
-            e.HasMorePages = Module1.rv(NativePrinter, e, true) == 1 ? true : false;
+            e.HasMorePages = Module1.rv(NativePrinter, e, true) == 1;
     }
 
     // printDocument OnBeginPrint
@@ -86,7 +84,7 @@ class CECGPrintDocument : PrintDocument
 
         m_left = (int)(dimx /DPI_w * 100.0);
         m_top = (int)(dimy / DPI_h * 100.0);
-        m_bottom = (int)((double)DefaultPageSettings.Bounds.Bottom - (m_top + TH_in / DPI_h * 100.0));
-        m_right = (int)((double)DefaultPageSettings.Bounds.Right - (m_left + TW_in / DPI_w * 100.0));
+        m_bottom = (int)(DefaultPageSettings.Bounds.Bottom - (m_top + TH_in / DPI_h * 100.0));
+        m_right = (int)(DefaultPageSettings.Bounds.Right - (m_left + TW_in / DPI_w * 100.0));
     }
 }
