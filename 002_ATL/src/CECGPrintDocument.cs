@@ -68,23 +68,23 @@ class CECGPrintDocument : PrintDocument
     // convenience function to calculate and return this printers hard margins
     protected unsafe void GetHardMargins(HDC__* hdc)
     {
-        float TW_in, TH_in, DPI_w, DPI_h;
+        float TW_dots, TH_dots, DPI_w, DPI_h;
 
-        // retrieve the dims and then convert to in
-        float dimx = Module1.GetDeviceCaps(hdc, 112);
-        float dimy = Module1.GetDeviceCaps(hdc, 113);
+        // retrieve the offsets and sizes and then convert to in
+        float offsetx = Module1.GetDeviceCaps(hdc, 112);
+        float offsety = Module1.GetDeviceCaps(hdc, 113);
 
-        TW_in = Module1.GetDeviceCaps(hdc, 8);
-        TH_in = Module1.GetDeviceCaps(hdc, 10);
+        TW_dots = Module1.GetDeviceCaps(hdc, 8);
+        TH_dots = Module1.GetDeviceCaps(hdc, 10);
         DPI_w = (float)(Module1.GetDeviceCaps(hdc, 4) / 25.4);
         DPI_h = (float)(Module1.GetDeviceCaps(hdc, 6) / 25.4);
 
-        DPI_w = TW_in/DPI_w;
-        DPI_h = TH_in / DPI_h;
+        DPI_w = TW_dots/DPI_w;
+        DPI_h = TH_dots / DPI_h;
 
-        m_left = (int)(dimx /DPI_w * 100.0);
-        m_top = (int)(dimy / DPI_h * 100.0);
-        m_bottom = (int)(DefaultPageSettings.Bounds.Bottom - (m_top + TH_in / DPI_h * 100.0));
-        m_right = (int)(DefaultPageSettings.Bounds.Right - (m_left + TW_in / DPI_w * 100.0));
+        m_left = (int)(offsetx /DPI_w * 100.0);
+        m_top = (int)(offsety / DPI_h * 100.0);
+        m_bottom = (int)(DefaultPageSettings.Bounds.Bottom - (m_top + TH_dots / DPI_h * 100.0));
+        m_right = (int)(DefaultPageSettings.Bounds.Right - (m_left + TW_dots / DPI_w * 100.0));
     }
 }
