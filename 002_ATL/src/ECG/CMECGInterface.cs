@@ -35,8 +35,7 @@ namespace ECG
 
         public static int Release()
         {
-            int h = 0;
-            return h;
+            return 0;
         }
 
         public unsafe void DisableOptionsBrowse()
